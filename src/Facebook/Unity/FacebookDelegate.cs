@@ -1,0 +1,8 @@
+namespace Facebook.Unity
+{
+    /// <summary>
+    /// T is limited to IResult types such as ILoginResult.
+    /// </summary>
+    public delegate void FacebookDelegate<T>(T result)
+        where T : IResult;
+}

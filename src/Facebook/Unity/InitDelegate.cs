@@ -1,0 +1,7 @@
+namespace Facebook.Unity
+{
+    /// <summary>
+    /// Takes no result, unlike FacebookDelegate.
+    /// </summary>
+    public delegate void InitDelegate();
+}
