@@ -86,9 +86,12 @@ public class MainMenuController : MonoBehaviour {
 		WWW www = new WWW (BASEURL + "leaderboard_list.php");
 		yield return www;
 
-		// With an empty response no entries are built, but the panel is still shown.
-		if (www.text != string.Empty) {
-			JSONArray arr = (JSONArray)JSON.Parse(www.text);
+		// With an empty or non-array response no entries are built, but the panel is still shown.
+		if (JSON.Parse(www.text) is JSONArray arr) {
+			// Entries from an earlier opening are removed before the new ones are built.
+			foreach (Transform entry in leaderList.transform) {
+				Destroy (entry.gameObject);
+			}
 			int rows = 0;
 			// Two entries share each 130-unit row. Arr.Count/2 is integer division before the
 			// float cast. For example, 5 entries give 130 + (2+1)*130 = 520.

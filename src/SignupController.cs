@@ -52,6 +52,10 @@ public class SignupController : MonoBehaviour {
 			// Any other reply is parsed as a JSON profile and overwrites the locally entered
 			// values.
 			JSONNode json = JSON.Parse (www.text);
+			if (json == null) {
+				inputTxt.text = "Server not available. Please try again.";
+				yield break;
+			}
 			PlayerPrefs.SetInt ("turn", json ["timelefts"].AsInt);
 			PlayerPrefs.SetString ("username",(string) json["fname"]);
 			PlayerPrefs.SetString ("fullname", (string)json[ "fullname"]);

@@ -9,14 +9,15 @@ using Xunit;
 
 public class GameTests {
 	/// <summary>
-	/// Starts the server stand-in on a free loopback port with these users, and the game at Signup.
+	/// Starts the server stand-in on a free loopback port with these users, or none for a server that is down, and the game at Signup.
 	/// </summary>
 	static void Begin (string users) {
 		var free = new TcpListener (IPAddress.Loopback, 0);
 		free.Start ();
 		var address = "http://127.0.0.1:" + ((IPEndPoint)free.LocalEndpoint).Port + "/";
 		free.Stop ();
-		new Thread (new GameServer (address, users).Serve) { IsBackground = true }.Start ();
+		if (users != null)
+			new Thread (new GameServer (address, users).Serve) { IsBackground = true }.Start ();
 		Host.Begin (address);
 	}
 
@@ -82,6 +83,14 @@ public class GameTests {
 	}
 
 	[Fact]
+	public void SignupWithoutServerReplyStaysOnSignup () {
+		Begin (null);
+		SignUp ("55", "Hala");
+		Assert.Equal ("Server not available. Please try again.", One<SignupController> ().inputTxt.text);
+		Assert.Equal ("Signup", Host.scene);
+	}
+
+	[Fact]
 	public void KnownUserTakesServerProfile () {
 		Begin ("""[{"fname": "Sara", "idno": "7", "city": "Jeddah", "timelefts": 2, "score": 120}]""");
 		SignUp ("7", "typed");
@@ -105,6 +114,7 @@ public class GameTests {
 	[Fact]
 	public void LeaderBoardListsUsersInTwoColumns () {
 		var m = Menu ("""[{"fname": "A", "score": 10}, {"fname": "B", "score": 50}, {"fname": "C", "score": 30}, {"fname": "D", "score": 40}, {"fname": "E", "score": 20}]""");
+		Host.Do ("LeaderBoard");
 		m.LeaderBoard ();
 		Assert.Equal ("loadingPanel", Shown (m));
 		MonoBehaviour.PlayFrames ();

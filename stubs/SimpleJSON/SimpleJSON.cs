@@ -4,8 +4,15 @@ using System.Text.Json;
 
 namespace SimpleJSON {
 	public static class JSON {
+		/// <summary>
+		/// Null for empty or non-JSON text.
+		/// </summary>
 		public static JSONNode Parse (string text) {
-			return JSONNode.Wrap (JsonDocument.Parse (text).RootElement);
+			try {
+				return JSONNode.Wrap (JsonDocument.Parse (text).RootElement);
+			} catch (JsonException) {
+				return null;
+			}
 		}
 	}
 

@@ -14,6 +14,14 @@ namespace UnityEngine {
 		public static GameObject Instantiate (GameObject original) {
 			return original.Copy (original.name + "(Clone)");
 		}
+
+		/// <summary>
+		/// Takes the object out of the scene.
+		/// </summary>
+		public static void Destroy (GameObject obj) {
+			obj.transform.parent?.children.Remove (obj.transform);
+			obj.transform.parent = null;
+		}
 	}
 
 	public class Component : Object {
@@ -101,7 +109,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public class Transform : Component {
+	public class Transform : Component, IEnumerable {
 		public Transform parent;
 		public List<Transform> children = new List<Transform> ();
 		public Vector3 localScale = Vector3.one;
@@ -110,6 +118,10 @@ namespace UnityEngine {
 			parent?.children.Remove (this);
 			parent = p;
 			p.children.Add (this);
+		}
+
+		public IEnumerator GetEnumerator () {
+			return children.ToArray ().GetEnumerator ();
 		}
 	}
 
@@ -202,8 +214,15 @@ namespace UnityEngine {
 		byte[] bytes;
 		public string text { get { return System.Text.Encoding.UTF8.GetString (bytes); } }
 
+		/// <summary>
+		/// A failed request, like Unity's, leaves the text empty.
+		/// </summary>
 		public WWW (string url) {
-			bytes = client.GetByteArrayAsync (url).Result;
+			try {
+				bytes = client.GetByteArrayAsync (url).Result;
+			} catch (AggregateException) {
+				bytes = new byte[0];
+			}
 		}
 
 		public static string EscapeURL (string s) {
