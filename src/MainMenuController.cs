@@ -97,8 +97,6 @@ public class MainMenuController : MonoBehaviour {
 			// float cast. For example, 5 entries give 130 + (2+1)*130 = 520.
 			leaderList.GetComponent<RectTransform> ().sizeDelta = new Vector2 (1162f, 130f+(Mathf.CeilToInt((float)(arr.Count/2))+1) * 130f);
 			for (int i = 0; i < arr.Count; i++) {
-				JSONNode node = arr [i];
-
 				var obj = Instantiate (leaderItem);
 				obj.transform.SetParent (leaderList.transform);
 				// SetParent keeps the world transform, so local scale is reset to one.
