@@ -93,9 +93,9 @@ public class MainMenuController : MonoBehaviour {
 				Destroy (entry.gameObject);
 			}
 			int rows = 0;
-			// Two entries share each 130-unit row. Arr.Count/2 is integer division before the
-			// float cast. For example, 5 entries give 130 + (2+1)*130 = 520.
-			leaderList.GetComponent<RectTransform> ().sizeDelta = new Vector2 (1162f, 130f+(Mathf.CeilToInt((float)(arr.Count/2))+1) * 130f);
+			// Two entries share each 130-unit row. arr.Count/2 is integer division, so an odd
+			// count rounds down. For example, 5 entries give 130 + (2+1)*130 = 520.
+			leaderList.GetComponent<RectTransform> ().sizeDelta = new Vector2 (1162f, 130f+(Mathf.CeilToInt(arr.Count/2)+1) * 130f);
 			for (int i = 0; i < arr.Count; i++) {
 				var obj = Instantiate (leaderItem);
 				obj.transform.SetParent (leaderList.transform);
