@@ -114,7 +114,7 @@ public class MainMenuController : MonoBehaviour {
 				// This relies on the child Text order in leaderItem: 0 rank, 1 name, 2 score. The
 				// rank follows the server's array order.
 				Text[] txt = obj.GetComponentsInChildren<Text>();
-				txt [1].text = (string)arr [i] ["fname"];
+				txt [1].text = arr [i] ["fname"];
 				txt [2].text = (string)arr [i] ["score"] + " points";
 				txt [0].text = (i + 1).ToString ();
 			}

@@ -57,13 +57,13 @@ public class SignupController : MonoBehaviour {
 				yield break;
 			}
 			PlayerPrefs.SetInt ("turn", json ["timelefts"].AsInt);
-			PlayerPrefs.SetString ("username",(string) json["fname"]);
-			PlayerPrefs.SetString ("fullname", (string)json[ "fullname"]);
-			PlayerPrefs.SetString ("idno", (string)json[ "idno"]);
-			PlayerPrefs.SetString ("city",(string) json [ "city"]);
-			PlayerPrefs.SetString ("mobile", (string)json [ "mobile"]);
-			PlayerPrefs.SetString ("fbid", (string)json ["fbid"]);
-			PlayerPrefs.SetString ("age",(string) json ["age"]);
+			PlayerPrefs.SetString ("username", json ["fname"]);
+			PlayerPrefs.SetString ("fullname", json ["fullname"]);
+			PlayerPrefs.SetString ("idno", json ["idno"]);
+			PlayerPrefs.SetString ("city", json ["city"]);
+			PlayerPrefs.SetString ("mobile", json ["mobile"]);
+			PlayerPrefs.SetString ("fbid", json ["fbid"]);
+			PlayerPrefs.SetString ("age", json ["age"]);
 			PlayerPrefs.SetInt("score", json["score"].AsInt);
 
 			SceneManager.LoadScene ("MainMenu");
